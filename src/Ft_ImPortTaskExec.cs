@@ -143,6 +143,7 @@ namespace ZENLEREX.Client.Ft
 			{
 				Ft_ImPortTaskExecQc oF = new Ft_ImPortTaskExecQc();
 				oF.ShowDialog();
+				oF.Dispose();
 				if(oF.QueryCondition!=null)
 				{
 					QueryCondition  = oF.QueryCondition;		

@@ -68,8 +68,10 @@ public class FormTests
 	[Fact]
 	public void QueryShowsMatchingRecordsAndTitle()
 	{
+		Form oDialog = null;
 		Run(None, () =>
 		{
+			oDialog = Qc;
 			Assert.Equal("2026", Conditions[1, 0].Value);
 			// still being typed
 			Conditions.CurrentCell = Conditions[1, 1];
@@ -78,7 +80,7 @@ public class FormTests
 			Click("OkButton");
 		}, () =>
 		{
-			Assert.Null(Qc);
+			Assert.True(oDialog.IsDisposed);
 			Assert.Equal("会计年度：2026  部门编码：01", Title);
 			Assert.Equal(5, Records.Columns.Count);
 			Assert.Equal("任务名称", Records.Columns["TaskName"].HeaderText);
