@@ -198,10 +198,8 @@ namespace ZENLEREX.Client.Ft
 			// otherwise the condition dialog opens first.
 			if(base.ShowFormQuery)
 				QueryButtonOperation(false);
-			if(base.ShowFormQuery)
-				return;
-			
-			QueryButtonOperation(true);
+			else
+				QueryButtonOperation(true);
 		}
 	
 	}
