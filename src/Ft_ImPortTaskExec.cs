@@ -160,7 +160,6 @@ namespace ZENLEREX.Client.Ft
 			}
 			// Until a condition has been set, Refresh does nothing.
 			if(this.QueryCondition != null)
-				
 				QueryOperation();	
 		}
 
